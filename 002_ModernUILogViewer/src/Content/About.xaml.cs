@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ModernUILogViewer.Content
+{
+    /// <summary>
+    /// Logica di interazione per About.xaml
+    /// </summary>
+    public partial class About : UserControl
+    {
+        public About()
+        {
+            // Loads About.xaml; any named elements exist only after this call.
+            InitializeComponent();
+        }
+    }
+}
