@@ -1,0 +1,20 @@
+using FileWatcher;
+using Xunit;
+
+namespace ModernUILogViewer.Tests
+{
+    public class FileWatcherFactoryTests
+    {
+        [Fact]
+        public void CreateGivesRemoteWatcherForUrlAndLocalWatcherForWindowsPath()
+        {
+            BaseWatcher remote = FileWatcherFactory.Create("http://127.0.0.1/app.log");
+            BaseWatcher local = FileWatcherFactory.Create(@"C:\logs\app.log");
+
+            Assert.IsType<RemoteWatcher>(remote);
+            Assert.Equal(UriType.REMOTE, remote.UriType);
+            Assert.IsType<LocalWatcher>(local);
+            Assert.Equal(UriType.LOCAL, local.UriType);
+        }
+    }
+}
