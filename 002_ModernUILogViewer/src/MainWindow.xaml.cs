@@ -1,6 +1,9 @@
 using FirstFloor.ModernUI.Windows.Controls;
 using ModernUILogViewer.Business;
-using Microsoft.Practices.Unity;
+using ModernUILogViewer.Settings;
+using ModernUILogViewer.View;
+using ModernUILogViewer.ViewModel;
+using Unity;
 using System.Windows;
 
 namespace ModernUILogViewer
@@ -14,6 +17,15 @@ namespace ModernUILogViewer
         {
             // Builds the window from MainWindow.xaml; named elements stay null until this runs.
             InitializeComponent();            
+
+            // The start: dialogs, the update server's address, then the saved settings, which are
+            // saved again when the window closes.
+            var mainVM = (MainViewModel)FindResource("mainVM");
+            var settingsManager = (SettingsManager)FindResource("settingsManager");
+            ViewCommands.InitContainer.Execute(null);
+            ViewCommands.InitViewModel.Execute(mainVM);
+            settingsManager.LoadInitialSettings.Execute(mainVM);
+            this.Closing += (sender, e) => settingsManager.SaveAppSettings.Execute(mainVM);
         }
     }
 }

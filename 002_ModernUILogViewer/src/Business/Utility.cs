@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.Toolkit.Core;
 
 namespace ModernUILogViewer.Business
 {

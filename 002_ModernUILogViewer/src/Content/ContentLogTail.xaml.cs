@@ -1,4 +1,5 @@
 using ModernUILogViewer.View;
+using ModernUILogViewer.ViewModel;
 
 namespace ModernUILogViewer.Content
 {
@@ -13,6 +14,14 @@ namespace ModernUILogViewer.Content
         public ContentLogTail()
         {
             InitializeComponent();
+
+            // The view model asks for the editor to be cleared through ClearTextRequestedEvent.
+            this.DataContextChanged += (sender, e) =>
+            {
+                var tailLogVM = e.NewValue as TailLogViewModel;
+                if (tailLogVM != null)
+                    tailLogVM.ClearTextRequestedEvent += (vm, args) => textEditor.Clear();
+            };
         }
     }
 }

@@ -9,9 +9,6 @@ namespace ModernUILogViewer.Helper {
 
     using FirstFloor.ModernUI.Windows.Controls;
 
-    using Xceed.Wpf.Toolkit;
-
-    using MicroMVVM;
     internal static class Utility
     {
         public static bool IsValidRegex(string pattern)

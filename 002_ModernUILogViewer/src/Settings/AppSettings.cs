@@ -303,4 +303,140 @@ namespace ModernUILogViewer.Settings
             set { this["SelectedCultureInfo"] = value; }
         }
     }
+
+    /// <summary>
+    /// Credentials and proxy of remote logs, and the first poll's limit in thousands of bytes.
+    /// </summary>
+    class FileWatcherSettings : ApplicationSettingsBase
+    {
+        [UserScopedSetting]
+        [DefaultSettingValue("false")]
+        public bool EnableCredentials
+        {
+            get { return ((bool)(this["EnableCredentials"])); }
+            set { this["EnableCredentials"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("false")]
+        public bool EnableProxy
+        {
+            get { return ((bool)(this["EnableProxy"])); }
+            set { this["EnableProxy"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int InitialLimit
+        {
+            get { return ((int)(this["InitialLimit"])); }
+            set { this["InitialLimit"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Host
+        {
+            get { return ((string)(this["Host"])); }
+            set { this["Host"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("8080")]
+        public int Port
+        {
+            get { return ((int)(this["Port"])); }
+            set { this["Port"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string User
+        {
+            get { return ((string)(this["User"])); }
+            set { this["User"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Password
+        {
+            get { return ((string)(this["Password"])); }
+            set { this["Password"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Domain
+        {
+            get { return ((string)(this["Domain"])); }
+            set { this["Domain"] = value; }
+        }
+    }
+
+    /// <summary>
+    /// The proxy through which the program itself goes online.
+    /// </summary>
+    class NetworkSettings : ApplicationSettingsBase
+    {
+        [UserScopedSetting]
+        [DefaultSettingValue("false")]
+        public bool EnableProxy
+        {
+            get { return ((bool)(this["EnableProxy"])); }
+            set { this["EnableProxy"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Host
+        {
+            get { return ((string)(this["Host"])); }
+            set { this["Host"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("8080")]
+        public int Port
+        {
+            get { return ((int)(this["Port"])); }
+            set { this["Port"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string User
+        {
+            get { return ((string)(this["User"])); }
+            set { this["User"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Password
+        {
+            get { return ((string)(this["Password"])); }
+            set { this["Password"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string Domain
+        {
+            get { return ((string)(this["Domain"])); }
+            set { this["Domain"] = value; }
+        }
+    }
+
+    /// <summary>
+    /// The external editor: its executable and the arguments it is started with.
+    /// </summary>
+    class ExtEditorSettings : ApplicationSettingsBase
+    {
+        [UserScopedSetting]
+        public string ExePath
+        {
+            get { return ((string)(this["ExePath"])); }
+            set { this["ExePath"] = value; }
+        }
+
+        [UserScopedSetting]
+        public string CommandArgs
+        {
+            get { return ((string)(this["CommandArgs"])); }
+            set { this["CommandArgs"] = value; }
+        }
+    }
 }

@@ -15,7 +15,7 @@ using MvvmFoundation.Wpf;
 
 using System.Diagnostics;
 using System.Reactive.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ModernUILogViewer.View
 {
@@ -148,7 +148,7 @@ namespace ModernUILogViewer.View
         {
             var container = UnityContainerProvider.Instance;
 
-            container.RegisterType<IDialogService>("dlgOpenExeFile", new Microsoft.Practices.Unity.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>("dlgOpenExeFile", new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -157,7 +157,7 @@ namespace ModernUILogViewer.View
 
             }));
 
-            container.RegisterType<IDialogService>("dlgOpenMultipleLogFiles", new Microsoft.Practices.Unity.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>("dlgOpenMultipleLogFiles", new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -165,7 +165,7 @@ namespace ModernUILogViewer.View
                 };
             }));
 
-            container.RegisterType<IDialogService>("OpenSaveIniFile", new Microsoft.Practices.Unity.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>("OpenSaveIniFile", new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -174,7 +174,7 @@ namespace ModernUILogViewer.View
             }));
 
             // This one sets no Filter, so the dialog shows no file-type list.
-            container.RegisterType<IDialogService>("dlgOpenLogFile", new Microsoft.Practices.Unity.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>("dlgOpenLogFile", new Unity.Injection.InjectionFactory((cont) =>
             {
                 var res = new DialogService();
 

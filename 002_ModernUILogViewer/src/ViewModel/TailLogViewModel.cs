@@ -10,7 +10,6 @@ using System.Windows.Input;
 using FileWatcher;
 using ModernUILogViewer.Business;
 using MvvmFoundation.Wpf;
-using Xceed.Wpf.Toolkit;
 
 namespace ModernUILogViewer.ViewModel
 {
@@ -317,7 +316,7 @@ namespace ModernUILogViewer.ViewModel
                 // and a proxy.
                 watcher = FileWatcherFactory.Create(filename);
 
-                if (watcher.UriType == UriType.HTTP)
+                if (watcher.UriType == UriType.REMOTE)
                 {
                     var options = mainVM.FileWatcherOptionsVM;
                     var uri = (RemoteWatcher)watcher;
