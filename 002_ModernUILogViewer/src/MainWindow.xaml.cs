@@ -1,9 +1,13 @@
 using FirstFloor.ModernUI.Windows.Controls;
 using ModernUILogViewer.Business;
+using ModernUILogViewer.Business.ServiceUpdater;
 using ModernUILogViewer.Settings;
 using ModernUILogViewer.View;
 using ModernUILogViewer.ViewModel;
 using Unity;
+using System;
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows;
 
 namespace ModernUILogViewer
@@ -26,6 +30,15 @@ namespace ModernUILogViewer
             ViewCommands.InitViewModel.Execute(mainVM);
             settingsManager.LoadInitialSettings.Execute(mainVM);
             this.Closing += (sender, e) => settingsManager.SaveAppSettings.Execute(mainVM);
+
+            // The update check runs once, off the UI thread; a newer version is offered on it.
+            var updateChecker = new UpdateChecker();
+            updateChecker.NewVersionAvailable += (sender, e) =>
+                Dispatcher.Invoke(new Action(() => ViewCommands.MessageOutOfDateVersion.Execute(e)));
+            var networkVM = mainVM.NetworkVM;
+            Task.Run(() => updateChecker.Check(networkVM.AppUri, mainVM.AppVersion, networkVM.EnableProxy
+                ? new WebProxy(networkVM.Host, networkVM.Port) { Credentials = new NetworkCredential(networkVM.User, networkVM.Password, networkVM.Domain) }
+                : null));
         }
     }
 }
