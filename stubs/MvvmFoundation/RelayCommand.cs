@@ -5,48 +5,18 @@ using System.Windows.Input;
 namespace MvvmFoundation.Wpf
 {
     /// <summary>
-    /// A command that runs an action and can always execute.
+    /// A command that runs an action, whatever its parameter, and can always execute.
     /// </summary>
-    public class RelayCommand : ICommand
+    public class RelayCommand : RelayCommand<object>
     {
-        #region Private Members
-
-        private readonly Action execute;
-
-        #endregion
-
         #region Constructors
 
         /// <summary>
         /// Constructor.
         /// </summary>
         /// <param name="execute"> The action to run.</param>
-        public RelayCommand(Action execute)
+        public RelayCommand(Action execute) : base(parameter => execute())
         {
-            this.execute = execute;
-        }
-
-        #endregion
-
-        #region ICommand Members
-
-        /// <summary>
-        /// Raised when WPF's CommandManager asks the commands to be queried again.
-        /// </summary>
-        public event EventHandler CanExecuteChanged
-        {
-            add { CommandManager.RequerySuggested += value; }
-            remove { CommandManager.RequerySuggested -= value; }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-            this.execute();
         }
 
         #endregion
