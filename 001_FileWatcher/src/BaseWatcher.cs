@@ -21,7 +21,7 @@ namespace FileWatcher
 
         /// <summary>
         /// Byte offset already consumed; the next read starts here. LocalWatcher sets it to the
-        /// file length after each read, while RemoteWatcher adds each response's length.
+        /// file length after each read, while RemoteWatcher moves it past each response's bytes.
         /// </summary>
         protected long ContentLength = 0;
 

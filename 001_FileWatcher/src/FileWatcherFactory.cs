@@ -15,9 +15,9 @@ namespace FileWatcher
         public static BaseWatcher Create(string file)
         {
             BaseWatcher fileWatcher;
-            // Relative strings are accepted too, so a plain name like "log.txt" can pass and get a
-            // RemoteWatcher; only strings that fail this check become local.
-            if (Uri.IsWellFormedUriString(file, UriKind.RelativeOrAbsolute))
+            // Only an absolute URI such as "http://host/log.txt" gets a RemoteWatcher; a plain name
+            // like "log.txt" or a file path becomes local.
+            if (Uri.IsWellFormedUriString(file, UriKind.Absolute))
             {
                 fileWatcher = new RemoteWatcher(file);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 
@@ -94,11 +95,13 @@ namespace FileWatcher
 
                     HttpWebResponse headResponse = webRequest.GetResponse() as HttpWebResponse;
                     startContentLength = headResponse.ContentLength;
+                    headResponse.Close();
 
-                    if (startContentLength > Limit)
+                    // Only the bytes after ContentLength are new, as in LocalWatcher.
+                    if (startContentLength - ContentLength > Limit)
                     {
-                        // With Limit 100 and a 1000-byte resource, this is 900 and bytes 900 to
-                        // 1000 are requested.
+                        // With Limit 100, nothing read yet and a 1000-byte resource, this is 900
+                        // and bytes 900 to 999 are requested.
                         endContentLength = startContentLength - Limit;
                     }
                 }
@@ -112,30 +115,35 @@ namespace FileWatcher
                 // The limited range wins over resuming from ContentLength; otherwise a range
                 // starting at ContentLength asks only for new bytes.
                 if (endContentLength > 0)
-                    getWebRequest.AddRange(endContentLength, startContentLength);
+                    getWebRequest.AddRange(endContentLength, startContentLength - 1);
                 else if (ContentLength > 0)
                     getWebRequest.AddRange(ContentLength);
 
                 HttpWebResponse getResponse = (HttpWebResponse)getWebRequest.GetResponse();
 
-                // Without a limited range, the body length stands in as the number of new bytes.
+                // Without a limited range, the body length stands in as the number of new bytes;
+                // with one, the offset moves on to the end of the resource.
                 if (endContentLength == 0)
                     startContentLength = getResponse.ContentLength;
+                else
+                    startContentLength -= ContentLength;
 
                 // A missing header gives null, which Convert turns into DateTime.MinValue.
-                DateTime dt = Convert.ToDateTime(getResponse.Headers["Last-Modified"]);
+                DateTime dt = Convert.ToDateTime(getResponse.Headers["Last-Modified"], CultureInfo.InvariantCulture);
 
                 // Data is returned if bytes arrived or the server reports a newer modification
                 // time.
                 if (startContentLength > 0 || dt.CompareTo(LastModifiedSince) > 0)
                 {
                     stream = getResponse.GetResponseStream();
-                    // Added rather than assigned, so the offset advances by the size of each
-                    // response.
+                    // Added rather than assigned, so the offset advances past each response's
+                    // bytes.
                     ContentLength += startContentLength;
                     LastModifiedSince = dt;
                     DownloadedContentLength += getResponse.ContentLength;
                 }
+                else
+                    getResponse.Close();
             }
             catch (WebException ex)
             {

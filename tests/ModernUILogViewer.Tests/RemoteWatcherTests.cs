@@ -24,13 +24,22 @@ namespace ModernUILogViewer.Tests
         }
 
         [Fact]
-        public void GetLatestWithLimitReturnsOnlyTheTail()
+        public void GetLatestWithLimitReturnsOnlyTheTailOfEachNewChunk()
         {
             using (var server = new TestServer("0123456789"))
             {
                 var watcher = new RemoteWatcher(server.Url) { Limit = 4 };
 
                 Assert.Equal("6789", TestServer.ReadAll(watcher.GetLatest()));
+
+                server.Append("abc");
+                Assert.Equal("abc", TestServer.ReadAll(watcher.GetLatest()));
+
+                server.Append("defghij");
+                Assert.Equal("ghij", TestServer.ReadAll(watcher.GetLatest()));
+
+                server.Append("k");
+                Assert.Equal("k", TestServer.ReadAll(watcher.GetLatest()));
             }
         }
 
