@@ -1,3 +1,4 @@
+using System.Net;
 using ModernUILogViewer.Business;
 using Xunit;
 
@@ -15,6 +16,17 @@ namespace ModernUILogViewer.Tests
 
                 server.Append("second\n");
                 Assert.Equal("second\n", TestServer.ReadAll(downloader.GetLatest()));
+            }
+        }
+
+        [Fact]
+        public void CredentialsReachTheServer()
+        {
+            using (var server = new TestServer("secret\n") { RequiredLogin = "user:pass" })
+            {
+                var downloader = new SegmentedDownloader(server.Url) { Credentials = new NetworkCredential("user", "pass") };
+
+                Assert.Equal("secret\n", TestServer.ReadAll(downloader.GetLatest()));
             }
         }
 

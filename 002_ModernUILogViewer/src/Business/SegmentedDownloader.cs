@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Reactive.Linq;
@@ -29,10 +30,24 @@ namespace ModernUILogViewer.Business
         /// </summary>
         protected DateTime LastModifiedSince = new System.DateTime();
 
+        /// <summary>
+        /// Credentials sent to the server; null sends none.
+        /// </summary>
+        private ICredentials credentials;
+
         public SegmentedDownloader(string URL) : this(new Uri(URL)) { }
         public SegmentedDownloader(Uri URL)
         {
             this.FileLocation = URL;
+        }
+
+        /// <summary>
+        /// Gets and sets the credentials.
+        /// </summary>
+        public ICredentials Credentials
+        {
+            get { return credentials; }
+            set { credentials = value; }
         }
 
         /// <summary>
@@ -48,7 +63,7 @@ namespace ModernUILogViewer.Business
             {
                 // do request
                 var request = (HttpWebRequest) HttpWebRequest.Create(this.FileLocation);
-                request.Credentials = new NetworkCredential("log-user", "PASSWORD_PLACEHOLDER");
+                request.Credentials = this.Credentials;
                 // Requests only the bytes after those already received. For example, after 1000
                 // bytes the range starts at offset 1000. The first call, with length 0, fetches
                 // the whole file.
@@ -65,7 +80,7 @@ namespace ModernUILogViewer.Business
                 // running offset below, so the next range continues where this one ended.
                 long rLength = response.ContentLength;
                 // A missing Last-Modified header converts to DateTime.MinValue.
-                DateTime rModifiedDate = Convert.ToDateTime(response.Headers["Last-Modified"]);
+                DateTime rModifiedDate = Convert.ToDateTime(response.Headers["Last-Modified"], CultureInfo.InvariantCulture);
 
                 // the content was modified if length > 0 or the remote timestamp
                 // is greater that the latest one.
@@ -78,6 +93,8 @@ namespace ModernUILogViewer.Business
                     this.ContentLength += rLength;
                     this.LastModifiedSince = rModifiedDate;
                 }
+                else
+                    response.Close();
             }
             catch(WebException)
             {

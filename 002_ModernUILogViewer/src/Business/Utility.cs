@@ -68,9 +68,8 @@ namespace ModernUILogViewer.Business
 
         public static bool IsUrl(string path)
         {
-            // RelativeOrAbsolute also accepts relative strings, so a bare file name can return
-            // true.
-            return Uri.IsWellFormedUriString(path, UriKind.RelativeOrAbsolute);
+            // Only an absolute URI counts; a bare file name or a file path returns false.
+            return Uri.IsWellFormedUriString(path, UriKind.Absolute);
         }
     }
 }

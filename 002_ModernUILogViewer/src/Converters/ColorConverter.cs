@@ -18,7 +18,7 @@ namespace ModernUILogViewer.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return new NotImplementedException();
+            throw new NotImplementedException();
         }
     }
 }

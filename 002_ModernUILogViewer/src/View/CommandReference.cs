@@ -29,10 +29,21 @@ namespace ModernUILogViewer.View
         }
 
         /// <summary>
+        /// Raises this reference's CanExecuteChanged for the Command's. Kept in a field, since a
+        /// command may hold its handlers only weakly, as WPF's CommandManager does.
+        /// </summary>
+        private readonly EventHandler commandCanExecuteChanged;
+
+        /// <summary>
         /// Initializes a new instance of the CommandReference class.
         /// </summary>
         public CommandReference()
         {
+            commandCanExecuteChanged = (sender, e) =>
+            {
+                if (CanExecuteChanged != null)
+                    CanExecuteChanged(this, e);
+            };
         }
 
         #region ICommand Members
@@ -64,12 +75,12 @@ namespace ModernUILogViewer.View
             if (oldCommand != null)
             {
                 // Moves the event hookup so changes on the new command reach this object's
-                // handlers.
-                oldCommand.CanExecuteChanged -= commandReference.CanExecuteChanged;
+                // handlers, including those that subscribe later.
+                oldCommand.CanExecuteChanged -= commandReference.commandCanExecuteChanged;
             }
             if (newCommand != null)
             {
-                newCommand.CanExecuteChanged += commandReference.CanExecuteChanged;
+                newCommand.CanExecuteChanged += commandReference.commandCanExecuteChanged;
             }
         }
 

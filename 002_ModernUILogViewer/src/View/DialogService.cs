@@ -26,9 +26,9 @@ namespace ModernUILogViewer.View
                 Content = new ContentLoadLog()
             };
 
-            dialog.ShowDialog();
-
             dialog.CloseButton.Visibility = Visibility.Hidden;
+
+            dialog.ShowDialog();
             result = ((TailLogViewModel)(dialog.Content as ContentLoadLog).DataContext).Filename;
             return result;
         }

@@ -199,6 +199,10 @@ namespace ModernUILogViewer.ViewModel
         {
             // Captured by the loop, so only the first pass uses the configured initial limit.
             bool isFirstTime = true;
+            // This run's own token source and watcher: a later start replaces the fields, and this
+            // loop still stops on its own token.
+            CancellationTokenSource tokenSource = this.tokenSource;
+            BaseWatcher watcher = this.watcher;
 
             Task.Factory
                 .StartNew(() =>
@@ -212,8 +216,12 @@ namespace ModernUILogViewer.ViewModel
                     {
                         if (tokenSource.IsCancellationRequested)
                         {
-                            IsProcessing = false;
-                            Status = "Idle";
+                            // After a new start, its run owns these values.
+                            if (tokenSource == this.tokenSource)
+                            {
+                                IsProcessing = false;
+                                Status = "Idle";
+                            }
                             return;
                         }
 
@@ -299,6 +307,8 @@ namespace ModernUILogViewer.ViewModel
 
         private void StartTailExecute()
         {
+            // A run still going stops, so only one loop appends.
+            tokenSource.Cancel();
             tokenSource = new CancellationTokenSource();
             CancellationToken token = tokenSource.Token;
             token.ThrowIfCancellationRequested();

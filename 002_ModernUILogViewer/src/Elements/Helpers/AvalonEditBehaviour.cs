@@ -37,9 +37,8 @@ namespace ModernUILogViewer.Elements.Helpers
             var textEditor = sender as TextEditor;
             if (textEditor != null)
             {
-                // Writing SetText here triggers PropertyChangedCallback, which writes the same
-                // text back to the document. The round trip stops because an unchanged value
-                // raises no further callback.
+                // Writing SetText here triggers PropertyChangedCallback, which leaves the document
+                // alone because it already holds that text.
                 if (textEditor.Document != null) SetText = textEditor.Document.Text;
             }
         }
@@ -49,14 +48,15 @@ namespace ModernUILogViewer.Elements.Helpers
             if (behavior.AssociatedObject != null)
             {
                 var editor = behavior.AssociatedObject as TextEditor;
-                if (editor.Document != null)
+                // A null value shows as an empty document.
+                var text = (dependencyPropertyChangedEventArgs.NewValue ?? string.Empty).ToString();
+                if (editor.Document != null && editor.Document.Text != text)
                 {
                     // Replacing the text moves the caret, so its previous offset is restored
-                    // afterwards.
+                    // afterwards, as far as the new text reaches.
                     var caretOffset = editor.CaretOffset;
-                    // A null value shows as an empty document.
-                    editor.Document.Text = (dependencyPropertyChangedEventArgs.NewValue ?? string.Empty).ToString();
-                    editor.CaretOffset = caretOffset;
+                    editor.Document.Text = text;
+                    editor.CaretOffset = Math.Min(caretOffset, text.Length);
                 }
             }
         }
