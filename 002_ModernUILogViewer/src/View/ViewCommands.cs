@@ -148,7 +148,7 @@ namespace ModernUILogViewer.View
         {
             var container = UnityContainerProvider.Instance;
 
-            container.RegisterType<IDialogService>("dlgOpenExeFile", new Unity.Injection.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>(DialogServiceNS.DLG_OPEN_EXE_FILE, new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -157,7 +157,7 @@ namespace ModernUILogViewer.View
 
             }));
 
-            container.RegisterType<IDialogService>("dlgOpenMultipleLogFiles", new Unity.Injection.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>(DialogServiceNS.DLG_OPEN_MULTIPLE_LOG_FILES, new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -165,7 +165,7 @@ namespace ModernUILogViewer.View
                 };
             }));
 
-            container.RegisterType<IDialogService>("OpenSaveIniFile", new Unity.Injection.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>(DialogServiceNS.DLG_OPEN_SAVE_INI_FILE, new Unity.Injection.InjectionFactory((cont) =>
             {
                 return new DialogService()
                 {
@@ -174,11 +174,9 @@ namespace ModernUILogViewer.View
             }));
 
             // This one sets no Filter, so the dialog shows no file-type list.
-            container.RegisterType<IDialogService>("dlgOpenLogFile", new Unity.Injection.InjectionFactory((cont) =>
+            container.RegisterType<IDialogService>(DialogServiceNS.DLG_OPEN_LOG_FILE, new Unity.Injection.InjectionFactory((cont) =>
             {
-                var res = new DialogService();
-
-                return res;
+                return new DialogService();
             }));
         }
 
