@@ -329,7 +329,7 @@ namespace ModernUILogViewer.ViewModel
                 if (watcher.UriType == UriType.REMOTE)
                 {
                     var options = mainVM.FileWatcherOptionsVM;
-                    var uri = (RemoteWatcher)watcher;
+                    var remoteWatcher = (RemoteWatcher)watcher;
                     NetworkCredential credentials = null;
                     WebProxy proxy = null;
                     if (options.EnableCredentials)
@@ -337,14 +337,14 @@ namespace ModernUILogViewer.ViewModel
                         // When both options are enabled, the same credentials go to the server and
                         // the proxy.
                         credentials = new NetworkCredential(options.User, options.Password, options.Domain);
-                        uri.Credentials = credentials;
+                        remoteWatcher.Credentials = credentials;
                     }
                     if (options.EnableProxy)
                     {
                         proxy = new WebProxy(options.Host, options.Port);
                         if (credentials != null)
                             proxy.Credentials = credentials;
-                        uri.Proxy = proxy;
+                        remoteWatcher.Proxy = proxy;
                     }
                 }
 
