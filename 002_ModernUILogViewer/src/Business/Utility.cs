@@ -49,8 +49,7 @@ namespace ModernUILogViewer.Business
                 var unaryExpression = (UnaryExpression)expression.Body;
                 if (unaryExpression.NodeType == ExpressionType.Convert)
                 {
-                    Expression operand = unaryExpression.Operand;
-                    var memberExpression = (MemberExpression)operand;
+                    var memberExpression = (MemberExpression)unaryExpression.Operand;
                     return memberExpression.Member.Name;
                 }
             }

@@ -54,8 +54,7 @@ namespace ModernUILogViewer.Helper {
                 // operand.
                 if (ue.NodeType == ExpressionType.Convert)
                 {
-                    System.Linq.Expressions.Expression o = ue.Operand;
-                    MemberExpression me = (MemberExpression)o;
+                    MemberExpression me = (MemberExpression)ue.Operand;
                     return me.Member.Name;
                 }
             }

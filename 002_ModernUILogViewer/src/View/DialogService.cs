@@ -19,7 +19,6 @@ namespace ModernUILogViewer.View
         /// </summary>
         public string OpenLogFile()
         {
-            string result = null;
             ModernDialog dialog = new ModernDialog()
             {
                 Title = "Load log file",
@@ -29,8 +28,7 @@ namespace ModernUILogViewer.View
             dialog.CloseButton.Visibility = Visibility.Hidden;
 
             dialog.ShowDialog();
-            result = ((TailLogViewModel)(dialog.Content as ContentLoadLog).DataContext).Filename;
-            return result;
+            return ((TailLogViewModel)(dialog.Content as ContentLoadLog).DataContext).Filename;
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace ModernUILogViewer.Elements.Helpers
             var behavior = dependencyObject as AvalonEditBehaviour;
             if (behavior.AssociatedObject != null)
             {
-                var editor = behavior.AssociatedObject as TextEditor;
+                var editor = behavior.AssociatedObject;
                 // A null value shows as an empty document.
                 var text = (dependencyPropertyChangedEventArgs.NewValue ?? string.Empty).ToString();
                 if (editor.Document != null && editor.Document.Text != text)
