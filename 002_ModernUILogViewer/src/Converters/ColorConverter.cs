@@ -11,9 +11,9 @@ namespace ModernUILogViewer.Converters
         {
             // A null value falls back to the converter parameter, so XAML can supply a default
             // colour name or hex string.
-            string sID = (value == null ? parameter : value).ToString();
+            string colorString = (value == null ? parameter : value).ToString();
 
-            return System.Windows.Media.ColorConverter.ConvertFromString(sID);
+            return System.Windows.Media.ColorConverter.ConvertFromString(colorString);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
